@@ -64,7 +64,7 @@ namespace Dynamsoft.Barcode
     /* Stores a set of parameters which affect the performance of barcode identification.
        Instance: 
        reader.ReaderOptions.MaxBarcodesToReadPerPage = 1; */
-    public class ReaderOptions : IDisposable
+    public partial class ReaderOptions : IDisposable
     {
         bool m_isDisposed = false;
         private unsafe tagReaderOptions* m_readerOptions;
@@ -231,7 +231,7 @@ namespace Dynamsoft.Barcode
     /*
      * this class holds the results of barcode identification
      */
-    public class BarcodeResult
+    public partial class BarcodeResult
     {
         BarcodeFormat m_enumFormat;
         string m_strText;
@@ -338,14 +338,14 @@ namespace Dynamsoft.Barcode
                 {
                     // If allocation returned null, the reader pointer becomes null without
                     // throwing. Later native calls then receive a null reader.
-                    CBarcodeReader* ptr = (null != allocated) ? Module1.CreateReader(allocated) : null;
+                    CBarcodeReader* ptr = (null != allocated) ? Module1.CBarcodeReader__ctor(allocated) : null;
                     m_barcodeReader = ptr;
                     succeededInConstructing = true;
                 }
                 finally
                 {
-                    // The storage is released only when CreateReader threw. On success,
-                    // m_barcodeReader owns it and DestroyReader/delete release it on dispose.
+                    // The storage is released only when CBarcodeReader__ctor threw. On success,
+                    // m_barcodeReader owns it and CBarcodeReader_dtor/delete release it on dispose.
                     if (!succeededInConstructing) Module1.delete(allocated);
                 }
 
@@ -357,7 +357,7 @@ namespace Dynamsoft.Barcode
                 sbyte* szLicenseKey = Common.StringToCharP(strLicenseKey);
                 if (szLicenseKey != null)
                 {
-                    res = (ErrorCode)Module1.LoadParameterFile(m_barcodeReader, szLicenseKey);
+                    res = (ErrorCode)Module1.CBarcodeReader_InitLicense(m_barcodeReader, szLicenseKey);
                 }
             }
             catch (System.Exception ex)
@@ -403,7 +403,7 @@ namespace Dynamsoft.Barcode
                     CBarcodeReader* reader = ptr;
                     // The reader is destroyed before its storage is freed, which reverses the
                     // construct-then-allocate order used in Init.
-                    Module1.DestroyReader(reader);
+                    Module1.CBarcodeReader_dtor(reader);
                     Module1.delete(ptr);
                     m_barcodeReader = null;
                     // The disposed flag is set only when there was a reader to release. With a
@@ -422,7 +422,7 @@ namespace Dynamsoft.Barcode
             if (null != (ptr = m_barcodeReader))
             {
                 CBarcodeReader* reader = ptr;
-                Module1.DestroyReader(reader);
+                Module1.CBarcodeReader_dtor(reader);
                 Module1.delete(ptr);
                 m_barcodeReader = null;
                 m_isDisposed = true;
@@ -446,7 +446,7 @@ namespace Dynamsoft.Barcode
                     {
                         // Loading runs on the current native reader, so any earlier key is
                         // replaced at that level as well.
-                        res = (ErrorCode)Module1.LoadParameterFile(m_barcodeReader, szLicenseKey);
+                        res = (ErrorCode)Module1.CBarcodeReader_InitLicense(m_barcodeReader, szLicenseKey);
                     }
                     // The new key is stored before res is checked. A key that the native side
                     // rejects still becomes the LicenseKeys value, even though an exception

@@ -33,7 +33,7 @@ namespace Dynamsoft.Barcode
   /// Holds one decoded code; the private constructor means instances are only built inside this
   /// assembly.
   /// </summary>
-  public class BarcodeResult
+  public partial class BarcodeResult
   {
     /// <summary>
     /// Returns the barcode format.

@@ -5,7 +5,7 @@ namespace Dynamsoft.Barcode
   /// Owns one native options block; properties read and write it directly, so they must not be used
   /// after disposal.
   /// </summary>
-  unsafe public class ReaderOptions : IDisposable
+  unsafe public partial class ReaderOptions : IDisposable
   {
     #region Implementation Details
 
