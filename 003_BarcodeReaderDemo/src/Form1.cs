@@ -1401,6 +1401,7 @@ namespace BarcodeReaderDemo
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "VintaSoft Barcode Reader Demo v3.2";
+            this.KeyPreview = true;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form1_KeyDown);
             this.Resize += new System.EventHandler(this.Form1_Resize);
             this.Load += new System.EventHandler(this.Form1_Load);

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using Vintasoft.Barcode.BarcodeInfo;
+using static Vintasoft.Barcode.BarcodeInfo;
 using ZXing;
 using ZXingFormat = ZXing.BarcodeFormat;
 
