@@ -162,10 +162,9 @@ namespace WebBarcodeReaderDemo
                                                    Environment.NewLine);
                                 if (!string.IsNullOrEmpty(dataMatrixInfo.Value))
                                 {
-                                    // This matches the two characters backslash and zero, not a
-                                    // NUL character. {0} is a newline, so the value is framed by
-                                    // blank lines.
-                                    sb.Append(string.Format("VALUE: {0}{0}{1}{0}{0}", Environment.NewLine, dataMatrixInfo.Value.Replace("\\0", "_")));
+                                    // Each NUL character shows as "_". {0} is a newline, so the
+                                    // value is framed by blank lines.
+                                    sb.Append(string.Format("VALUE: {0}{0}{1}{0}{0}", Environment.NewLine, dataMatrixInfo.Value.Replace("\0", "_")));
                                 }
                                 // ValueItems is checked for null before the loop, while Value is
                                 // checked for null or empty above.

@@ -290,16 +290,16 @@ namespace Vintasoft.Barcode
 		}
 
 		/// <summary>
-		/// ZXing.Net gives a PDF417's points in the image turned clockwise by the result's
+		/// ZXing.Net gives a PDF417's points in the image turned counter-clockwise by the result's
 		/// orientation; this maps them to the image it was handed.
 		/// </summary>
 		static PointF Upright(ResultPoint point, int orientation, int width, int height)
 		{
 			switch (orientation)
 			{
-				case 90: return new PointF(point.Y, height - point.X);
+				case 90: return new PointF(width - point.Y, point.X);
 				case 180: return new PointF(width - point.X, height - point.Y);
-				case 270: return new PointF(width - point.Y, point.X);
+				case 270: return new PointF(point.Y, height - point.X);
 				default: return new PointF(point.X, point.Y);
 			}
 		}
