@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Reflection;
 using System.Windows.Forms;
 using BarcodeReaderDemo;

@@ -54,10 +54,10 @@ namespace BarcodeReader.Tests
 			return blank;
 		}
 
-		public static string Save(Image image, string name, ImageFormat format = null)
+		public static string Save(Image image, string name)
 		{
 			string path = Path.Combine(Folder, name);
-			image.Save(path, format ?? ImageFormat.Png);
+			image.Save(path, ImageFormat.Png);
 			return path;
 		}
 

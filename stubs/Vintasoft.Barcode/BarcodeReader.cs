@@ -1,6 +1,7 @@
 // STAND-IN: the reader of the barcode library's stand-in (see Settings.cs). It thresholds the
 // image itself, turns it for each scan direction and hands each black-and-white picture to ZXing.Net.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -73,7 +74,10 @@ namespace Vintasoft.Barcode
 
 			List<BarcodeInfoBase>[] found = new List<BarcodeInfoBase>[passes.Count];
 			ParallelOptions options = new ParallelOptions { MaxDegreeOfParallelism = Math.Max(1, Settings.MaximalThreadsCount) };
-			Parallel.For(0, passes.Count, options, i => found[i] = Read(sums, width, height, passes[i]));
+			// Passes at one threshold share its black-and-white image.
+			ConcurrentDictionary<int, byte[]> blackWhite = new ConcurrentDictionary<int, byte[]>();
+			Parallel.For(0, passes.Count, options, i =>
+				found[i] = Read(blackWhite.GetOrAdd(passes[i].Threshold, t => BlackWhite(sums, width, height, t)), width, height, passes[i]));
 
 			List<IBarcodeInfo> infos = new List<IBarcodeInfo>();
 			foreach (List<BarcodeInfoBase> list in found)
@@ -235,9 +239,8 @@ namespace Vintasoft.Barcode
 		/// Reads one pass: the black-and-white image turned by the pass's angle, handed to ZXing.Net
 		/// with the formats of the pass's class; regions are mapped back to the source image.
 		/// </summary>
-		List<BarcodeInfoBase> Read(int[] sums, int width, int height, Pass pass)
+		List<BarcodeInfoBase> Read(byte[] bw, int width, int height, Pass pass)
 		{
-			byte[] bw = BlackWhite(sums, width, height, pass.Threshold);
 			int tw, th;
 			Func<double, double, Point> back;
 			byte[] turned = Turn(bw, width, height, pass.Angle, out tw, out th, out back);
