@@ -102,6 +102,26 @@ namespace BarcodeReader.Tests
 			Assert.Equal("Error", caption);
 		}
 
+		/// <summary>
+		/// A real key press on the display, while a button has the focus.
+		/// </summary>
+		[Fact]
+		public void CtrlOOpensTheOpenDialogFromAnyControl()
+		{
+			Get<Button>("buttonLoadImage").Focus();
+			_form.Activate();
+			string caption = null;
+			Answer(dialog => { caption = dialog.Text; dialog.Close(); });
+			int exitCode;
+			string xdotool = Repo.Run(Repo.Root, "xdotool", "search --name \"VintaSoft Barcode Reader Demo\" windowfocus key ctrl+o", out exitCode);
+			for (int i = 0; i < 50 && caption == null; i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(100);
+			}
+			Assert.True(caption != null, xdotool);
+		}
+
 		[Fact]
 		public void ReadBarcodesShowsResultsAndOutlines()
 		{
