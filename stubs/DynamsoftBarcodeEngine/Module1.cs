@@ -10,7 +10,6 @@ using Dynamsoft.BarcodeNative;
 
 unsafe static class Module1
 {
-  const int DBR_SUCCESS = 0;
   const int DBR_LICENSE_INVALID = -10003;
   const int DBR_NULL_REFERENCE = -10002;
 
