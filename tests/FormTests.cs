@@ -233,7 +233,22 @@ namespace BarcodeReader.Tests
 			Assert.Equal(string.Format("({0},{1})   [0:QR] UNDER MOUSE", centre.X, centre.Y), Text("currentBarcodeInfo"));
 
 			Check("zoomImage", true);
-			Assert.Equal(PictureBoxSizeMode.AutoSize, Get<PictureBox>("pictureBox1").SizeMode);
+			PictureBox pictureBox = Get<PictureBox>("pictureBox1");
+			Assert.Equal(PictureBoxSizeMode.AutoSize, pictureBox.SizeMode);
+			Application.DoEvents();
+			// What is on the screen: the thresholded picture at its natural size, dark modules where the barcode is.
+			Rectangle area = new Rectangle(pictureBox.PointToScreen(info.Region.LeftTop), new Size(info.Region.RightBottom.X - info.Region.LeftTop.X, info.Region.RightBottom.Y - info.Region.LeftTop.Y));
+			using (Bitmap screen = new Bitmap(area.Width, area.Height))
+			{
+				using (Graphics graphics = Graphics.FromImage(screen))
+					graphics.CopyFromScreen(area.Location, Point.Empty, area.Size);
+				int dark = 0;
+				for (int y = 0; y < area.Height; y++)
+					for (int x = 0; x < area.Width; x++)
+						if (screen.GetPixel(x, y).GetBrightness() < 0.25f)
+							dark++;
+				Assert.True(dark > area.Width * area.Height / 10);
+			}
 			Check("zoomImage", false);
 
 			Get<TabControl>("tabControl").SelectedTab = Get<TabPage>("tpSettings");

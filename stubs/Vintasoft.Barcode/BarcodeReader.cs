@@ -96,19 +96,19 @@ namespace Vintasoft.Barcode
 			int width, height;
 			int[] sums = Sums(image, out width, out height);
 			byte[] bw = BlackWhite(sums, width, height, Thresholds(sums, infoClass)[0]);
-			Bitmap result = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+			Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
 			Write(result, i => bw[i]);
 			return result;
 		}
 
 		/// <summary>
-		/// The same picture as a 24-bit gray image.
+		/// The same picture as a 32-bit gray image.
 		/// </summary>
 		public Image ConvertBlackWhiteImageToGrayImage(Image image)
 		{
 			int width, height;
 			int[] sums = Sums(image, out width, out height);
-			Bitmap result = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+			Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
 			Write(result, i => (byte)(sums[i] / 3));
 			return result;
 		}
@@ -199,13 +199,14 @@ namespace Vintasoft.Barcode
 
 		static void Write(Bitmap bitmap, Func<int, byte> gray)
 		{
-			BitmapData data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+			BitmapData data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
 			byte[] bytes = new byte[data.Stride * bitmap.Height];
 			for (int y = 0; y < bitmap.Height; y++)
 				for (int x = 0; x < bitmap.Width; x++)
 				{
-					int p = y * data.Stride + x * 3;
+					int p = y * data.Stride + x * 4;
 					bytes[p] = bytes[p + 1] = bytes[p + 2] = gray(y * bitmap.Width + x);
+					bytes[p + 3] = 255;
 				}
 			Marshal.Copy(bytes, 0, data.Scan0, bytes.Length);
 			bitmap.UnlockBits(data);
