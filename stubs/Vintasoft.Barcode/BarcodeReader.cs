@@ -96,21 +96,17 @@ namespace Vintasoft.Barcode
 			int width, height;
 			int[] sums = Sums(image, out width, out height);
 			byte[] bw = BlackWhite(sums, width, height, Thresholds(sums, infoClass)[0]);
-			Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-			Write(result, i => bw[i]);
-			return result;
+			return GrayImage(width, height, i => bw[i]);
 		}
 
 		/// <summary>
-		/// The same picture as a 32-bit gray image.
+		/// The same picture as a gray image.
 		/// </summary>
 		public Image ConvertBlackWhiteImageToGrayImage(Image image)
 		{
 			int width, height;
 			int[] sums = Sums(image, out width, out height);
-			Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-			Write(result, i => (byte)(sums[i] / 3));
-			return result;
+			return GrayImage(width, height, i => (byte)(sums[i] / 3));
 		}
 
 		BarcodeType TypesOf(BarcodeInfoClass infoClass)
@@ -197,19 +193,25 @@ namespace Vintasoft.Barcode
 			}
 		}
 
-		static void Write(Bitmap bitmap, Func<int, byte> gray)
+		/// <summary>
+		/// A 32-bit image of the given grays, one a pixel row by row: Mono's PictureBox paints 24-bit
+		/// images only when it stretches them.
+		/// </summary>
+		static Bitmap GrayImage(int width, int height, Func<int, byte> gray)
 		{
-			BitmapData data = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-			byte[] bytes = new byte[data.Stride * bitmap.Height];
-			for (int y = 0; y < bitmap.Height; y++)
-				for (int x = 0; x < bitmap.Width; x++)
+			Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+			BitmapData data = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+			byte[] bytes = new byte[data.Stride * height];
+			for (int y = 0; y < height; y++)
+				for (int x = 0; x < width; x++)
 				{
 					int p = y * data.Stride + x * 4;
-					bytes[p] = bytes[p + 1] = bytes[p + 2] = gray(y * bitmap.Width + x);
+					bytes[p] = bytes[p + 1] = bytes[p + 2] = gray(y * width + x);
 					bytes[p + 3] = 255;
 				}
 			Marshal.Copy(bytes, 0, data.Scan0, bytes.Length);
 			bitmap.UnlockBits(data);
+			return bitmap;
 		}
 
 		/// <summary>
