@@ -5,7 +5,8 @@ namespace Dynamsoft.Barcode
 {
 	/// <summary>
 	/// Carries an ErrorCode with a fixed message per known code; Message and StackTrace return
-	/// stored fields, so a wrapped failure can report its own text and trace.
+	/// stored fields, so a wrapped failure can report its own text and trace, and one raised from a
+	/// code reports the trace of its throw site.
 	/// </summary>
 	public class BarcodeReaderException : Exception
 	{
@@ -20,8 +21,8 @@ namespace Dynamsoft.Barcode
 			{
 				m_enumErrorCode = ErrorCode.DBR_SYSTEM_EXCEPTION;
 				m_strErrorString = exp.Message;
-				// Stored because the overridden StackTrace returns this field, not the trace of
-				// the throw site.
+				// Stored because the overridden StackTrace returns this field, when set, rather
+				// than the trace of the throw site.
 				m_strStackTrace = exp.StackTrace;
 
 				Source = exp.Source;
@@ -94,13 +95,12 @@ namespace Dynamsoft.Barcode
 			set
 			{
 				m_enumErrorCode = value;
-				// An unmapped code keeps any existing message, falling back to the DBR_UNKNOWN
-				// text only when the message is null or empty.
+				// An unmapped code reports the DBR_UNKNOWN text.
 				if (m_hashError.Contains(value))
 				{
 					m_strErrorString = (string)m_hashError[value];
 				}
-				else if (m_strErrorString == null || m_strErrorString.Length == 0)
+				else
 				{
 					m_strErrorString = (string)m_hashError[ErrorCode.DBR_UNKNOWN];
 				}
@@ -121,7 +121,7 @@ namespace Dynamsoft.Barcode
 
 		public override string StackTrace
 		{
-			get { return m_strStackTrace; }
+			get { return string.IsNullOrEmpty(m_strStackTrace) ? base.StackTrace : m_strStackTrace; }
 		}
 
 		private string m_strErrorString;

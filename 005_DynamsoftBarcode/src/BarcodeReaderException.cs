@@ -54,8 +54,8 @@ namespace Dynamsoft.Barcode
       m_strStackTrace = "";
     }
     /// <summary>
-    /// Fills the shared code-to-message table once per process; every code in ErrorCode has an
-    /// entry.
+    /// Fills the shared code-to-message table once per process; every code in ErrorCode that the
+    /// engine reports has an entry, and any other code reports the unknown-error text.
     /// </summary>
     static BarcodeReaderException()
     {
@@ -96,13 +96,12 @@ namespace Dynamsoft.Barcode
       set
       {
         m_enumErrorCode = value;
-        // Unknown codes keep any message already set, and fall back to the unknown-error text only
-        // when none is set.
+        // Unknown codes report the unknown-error text.
         if (m_hashError.Contains(value))
         {
           m_strErrorString = (string)m_hashError[value];
         }
-        else if (m_strErrorString == null || m_strErrorString.Length == 0)
+        else
         {
           m_strErrorString = (string)m_hashError[ErrorCode.DBR_UNKNOWN];
         }
@@ -120,7 +119,7 @@ namespace Dynamsoft.Barcode
     {
       get
       {
-        return m_strStackTrace;
+        return string.IsNullOrEmpty(m_strStackTrace) ? base.StackTrace : m_strStackTrace;
       }
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using Dynamsoft.Barcode;
 using Xunit;
 
@@ -64,15 +63,9 @@ namespace Dynamsoft.Barcode.Tests
     }
 
     [Fact]
-    public void UnknownCodeKeepsAMessageOrFallsBackToUnknown()
+    public void UnknownCodeReportsTheUnknownError()
     {
       BarcodeReaderException ex = new BarcodeReaderException();
-      ex.Code = (ErrorCode)(-42);
-      Assert.Equal("Successful.", ex.Message);
-
-      // A wrapped exception with an empty message leaves no message to keep.
-      typeof(BarcodeReaderException).GetMethod("SetException", BindingFlags.NonPublic | BindingFlags.Instance)
-        .Invoke(ex, new object[] { new Exception("") });
       ex.Code = (ErrorCode)(-42);
       Assert.Equal("Unkown Error", ex.Message);
     }
