@@ -209,10 +209,17 @@ namespace BarcodeReader.Tests
 		[Fact]
 		public void BlackWhiteImageOffersConvertToGray()
 		{
-			Open(Images.SaveOneBit(Images.Make(ZXingFormat.QR_CODE, "ONE BIT"), "onebit.bmp"));
+			string path = Images.SaveOneBit(Images.Make(ZXingFormat.QR_CODE, "ONE BIT"), "onebit.bmp");
+			Open(path);
+			Button convert = Get<Button>("buttonConvertToGray");
+			// Closed, the image takes its button with it.
+			Get<Button>("buttonCloseImage").PerformClick();
+			convert.PerformClick();
+			Assert.Null(Get<PictureBox>("pictureBox1").Image);
+
+			Open(path);
 			Assert.Equal("Threshold option is disabled because image is black-white.", Text("outputText"));
 			Assert.False(Get<GroupBox>("groupBoxThresholdMethod").Enabled);
-			Button convert = Get<Button>("buttonConvertToGray");
 			Assert.True(convert.Visible);
 			convert.PerformClick();
 			Assert.StartsWith("Convert to gray: ", Text("outputText"));

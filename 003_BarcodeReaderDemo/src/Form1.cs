@@ -1562,6 +1562,7 @@ namespace BarcodeReaderDemo
 			//get graphics, draw the rectangles, the strings for barcodes
 			System.Drawing.Graphics gr = System.Drawing.Graphics.FromImage(image);
 			Brush brush = Brushes.Blue;
+			System.Drawing.Font font = new System.Drawing.Font("Courier New", 8);
 			for (int i = 0; i < _infos.Length; i++)
 			{
 				Vintasoft.Barcode.IBarcodeInfo inf = _infos[i];
@@ -1583,14 +1584,21 @@ namespace BarcodeReaderDemo
 				gr.DrawLine(pen, inf.Region.RightBottom, inf.Region.LeftBottom);
 				gr.DrawLine(pen, inf.Region.LeftBottom, inf.Region.LeftTop);
 				// The small red square marks LeftTop, which is also where the label is anchored.
-				gr.DrawRectangle(new Pen(Color.Red), inf.Region.LeftTop.X, inf.Region.LeftTop.Y, 1, 1);
+				gr.DrawRectangle(Pens.Red, inf.Region.LeftTop.X, inf.Region.LeftTop.Y, 1, 1);
+				pen.Dispose();
 
 				// The label is drawn 20 px above LeftTop. For a barcode within 20 px of the top
 				// edge, Y is negative and part of the label falls outside the image.
-				gr.DrawString(string.Format("[{0}]: {1}", i, inf.Value), new System.Drawing.Font("Courier New", 8), brush, inf.Region.LeftTop.X, inf.Region.LeftTop.Y - 20);
+				gr.DrawString(string.Format("[{0}]: {1}", i, inf.Value), font, brush, inf.Region.LeftTop.X, inf.Region.LeftTop.Y - 20);
 			}
+			font.Dispose();
+			gr.Dispose();
 
+			Image shown = pictureBox1.Image;
 			pictureBox1.Image = image;
+			// The bitmap shown before is disposed, unless it is the open image itself.
+			if (shown != null && shown != _image && shown != _imageFromFile)
+				shown.Dispose();
 		}
 
 		/// <summary>
@@ -1638,8 +1646,9 @@ namespace BarcodeReaderDemo
 				_image = null;
 			}
 
-			// Both buttons stay disabled until an image is opened.
+			// Both buttons stay disabled, and Convert To Gray hidden, until an image is opened.
 			buttonCloseImage.Enabled = readBarcodesButton.Enabled = false;
+			buttonConvertToGray.Visible = false;
 
 			tpImage.Text = imageTextNone;
 			groupBoxThresholdMethod.Enabled = groupThreshold1D.Enabled = groupThreshold2D.Enabled = false;
@@ -1653,6 +1662,8 @@ namespace BarcodeReaderDemo
 		/// <param name="fileName">Name of the file.</param>
 		private void OpenImage(string fileName)
 		{
+			// The open image, and its gray conversion, are closed and disposed first.
+			CloseImage();
 			ClearTextInfo();
 
 			buttonCloseImage.Enabled = readBarcodesButton.Enabled = true;
@@ -1668,6 +1679,8 @@ namespace BarcodeReaderDemo
 			}
 			catch (Exception)
 			{
+				// No image is open now, so the buttons are disabled again.
+				buttonCloseImage.Enabled = readBarcodesButton.Enabled = false;
 				MessageBox.Show(string.Format("Image '{0}' has unsupported format.", Path.GetFileName(_fileName)), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -1767,7 +1780,8 @@ namespace BarcodeReaderDemo
 			if (showImageProcessing.Checked)
 			{
 				//threshold the source image
-				image = (Bitmap)_barcodeReader.ProcessImage(image, _lastThresholdEdit);
+				using (Bitmap copy = image)
+					image = (Bitmap)_barcodeReader.ProcessImage(copy, _lastThresholdEdit);
 				// A changed slider value raises ValueChanged, which re-enters UpdateImage through
 				// threshold1ChangeValue. The re-entry stops on the next pass because assigning the
 				// same value raises no event.
@@ -1776,7 +1790,11 @@ namespace BarcodeReaderDemo
 			}
 
 			//show image
+			Image shown = pictureBox1.Image;
 			pictureBox1.Image = image;
+			// The bitmap shown before is disposed, unless it is the open image itself.
+			if (shown != null && shown != _image && shown != _imageFromFile)
+				shown.Dispose();
 
 			//update text threshold
 			UpdateImageText();
@@ -2315,11 +2333,14 @@ namespace BarcodeReaderDemo
 				groupBoxThresholdIteration.Visible = false;
 				threshold1Text = threshold1DText;
 				threshold2Text = threshold2DText;
-				// Selecting 1D/2D always resets the sliders to 500 and 600. Each change fires its
-				// handler, so when threshold2 changes it is the last edit and the preview shows 2D
-				// processing.
+				// Selecting 1D/2D always resets the sliders to 500 and 600. Both change methods are
+				// called directly so the captions pick up the 1D/2D formats even when the values
+				// did not change. threshold2 goes last, so it is the last edit and the preview
+				// shows 2D processing.
 				threshold1.Value = 500;
 				threshold2.Value = 600;
+				threshold1ChangeValue();
+				threshold2ChangeValue();
 			}
 		}
 
