@@ -62,8 +62,7 @@ namespace WebBarcodeReaderDemo
 		}
 
 		/// <summary>
-		/// An unhandled exception, such as an unreadable upload, arrives here and is left to
-		/// ASP.NET's default error handling.
+		/// An unhandled exception arrives here and is left to ASP.NET's default error handling.
 		/// </summary>
 		public void Application_Error(Object sender, EventArgs e)
 		{

@@ -82,12 +82,21 @@ namespace WebBarcodeReaderDemo
 			reader.Settings.ScanDirection = (Vintasoft.Barcode.ScanDirection)15;
 
 
-			// The Bitmap constructor throws ArgumentException when the uploaded stream is not an
-			// image format GDI+ can read. Nothing here catches it.
-			System.Drawing.Bitmap b1 = new System.Drawing.Bitmap(Request.Files[0].InputStream);
-
-			// read barcodes
-			Vintasoft.Barcode.IBarcodeInfo[] barcodes = reader.ReadBarcodes(b1);
+			// GDI+ throws ArgumentException when the uploaded stream is not an image format it can
+			// read: in the Bitmap constructor, or under Mono at the first use of the bitmap. The
+			// text box then says so.
+			Vintasoft.Barcode.IBarcodeInfo[] barcodes;
+			try
+			{
+				// read barcodes; the bitmap is disposed once read
+				using (System.Drawing.Bitmap b1 = new System.Drawing.Bitmap(Request.Files[0].InputStream))
+					barcodes = reader.ReadBarcodes(b1);
+			}
+			catch (ArgumentException)
+			{
+				TextBox1.Text = string.Format("Image '{0}' has unsupported format.", System.IO.Path.GetFileName(Request.Files[0].FileName));
+				return;
+			}
 
 			// show information about barcodes
 			string str = "Barcodes read time: ";
