@@ -30,6 +30,7 @@ namespace AspRegister
 				if (null != registryKey)
 				{
 					version = (int)registryKey.GetValue( "MajorVersion" );
+					registryKey.Close();
 				}
 				return version;
 			}
@@ -46,6 +47,7 @@ namespace AspRegister
 				if (null != registryKey)
 				{
 					www = (0 != (int)registryKey.GetValue( "iis_www" ));
+					registryKey.Close();
 				}
 				return www;
 			}
@@ -60,6 +62,7 @@ namespace AspRegister
 				if (null != registryKey)
 				{
 					www = (0 != (int)registryKey.GetValue( "iis_asp" ));
+					registryKey.Close();
 				}
 				return www;
 			}
