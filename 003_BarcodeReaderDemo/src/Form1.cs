@@ -1594,11 +1594,7 @@ namespace BarcodeReaderDemo
 			font.Dispose();
 			gr.Dispose();
 
-			Image shown = pictureBox1.Image;
-			pictureBox1.Image = image;
-			// The bitmap shown before is disposed, unless it is the open image itself.
-			if (shown != null && shown != _image && shown != _imageFromFile)
-				shown.Dispose();
+			ShowImage(image);
 		}
 
 		/// <summary>
@@ -1767,6 +1763,18 @@ namespace BarcodeReaderDemo
 				tpImage.Text = imageText;
 		}
 
+		/// <summary>
+		/// Shows a bitmap made from the open image; the bitmap shown before is disposed, unless it
+		/// is the open image itself.
+		/// </summary>
+		private void ShowImage(Image image)
+		{
+			Image shown = pictureBox1.Image;
+			pictureBox1.Image = image;
+			if (shown != null && shown != _image && shown != _imageFromFile)
+				shown.Dispose();
+		}
+
         /// <summary>
         /// Updates the image.
         /// </summary>
@@ -1790,11 +1798,7 @@ namespace BarcodeReaderDemo
 			}
 
 			//show image
-			Image shown = pictureBox1.Image;
-			pictureBox1.Image = image;
-			// The bitmap shown before is disposed, unless it is the open image itself.
-			if (shown != null && shown != _image && shown != _imageFromFile)
-				shown.Dispose();
+			ShowImage(image);
 
 			//update text threshold
 			UpdateImageText();
