@@ -76,10 +76,11 @@ namespace WebBarcodeReaderDemo
 			reader.Settings.ScanBarcodeTypes = Vintasoft.Barcode.BarcodeType.PDF417 |
 											   Vintasoft.Barcode.BarcodeType.MicroPDF417 |
 											   Vintasoft.Barcode.BarcodeType.DataMatrix |
-											   (Vintasoft.Barcode.BarcodeType)0x180020;
+											   Vintasoft.Barcode.BarcodeType.EAN8;
 
 			// specify the barcode localization direction
-			reader.Settings.ScanDirection = (Vintasoft.Barcode.ScanDirection)15;
+			reader.Settings.ScanDirection = Vintasoft.Barcode.ScanDirection.LeftRight | Vintasoft.Barcode.ScanDirection.RightLeft |
+											Vintasoft.Barcode.ScanDirection.TopBottom | Vintasoft.Barcode.ScanDirection.BottomTop;
 
 
 			// GDI+ throws ArgumentException when the uploaded stream is not an image format it can
@@ -89,8 +90,8 @@ namespace WebBarcodeReaderDemo
 			try
 			{
 				// read barcodes; the bitmap is disposed once read
-				using (System.Drawing.Bitmap b1 = new System.Drawing.Bitmap(Request.Files[0].InputStream))
-					barcodes = reader.ReadBarcodes(b1);
+				using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(Request.Files[0].InputStream))
+					barcodes = reader.ReadBarcodes(bitmap);
 			}
 			catch (ArgumentException)
 			{
@@ -99,9 +100,8 @@ namespace WebBarcodeReaderDemo
 			}
 
 			// show information about barcodes
-			string str = "Barcodes read time: ";
             // The read time is shown to three decimals, so 0.04217 seconds prints as "0.042".
-            var sb = new System.Text.StringBuilder(str + reader.RecognizeTime.TotalSeconds.ToString("0.000") + " seconds." + Environment.NewLine);
+            var sb = new System.Text.StringBuilder("Barcodes read time: " + reader.RecognizeTime.TotalSeconds.ToString("0.000") + " seconds." + Environment.NewLine);
             if (barcodes.Length == 0)
             {
                 sb.Append("Barcodes are not detected." + Environment.NewLine);
@@ -109,11 +109,11 @@ namespace WebBarcodeReaderDemo
             else
             {
                 sb.Append("Codes detected[" + barcodes.Length + "]:" + Environment.NewLine + Environment.NewLine);
-                for (int i = 0; i <= barcodes.Length - 1; i += 1)
+                for (int i = 0; i < barcodes.Length; i++)
                 {
-                    // Barcodes whose info class equals 1 print a single Value. All others go
+                    // Barcodes whose info class is OneD print a single Value. All others go
                     // through the per-type value item listing below.
-                    if (barcodes[i].BarcodeInfoClass == (Vintasoft.Barcode.BarcodeInfoClass)1)
+                    if (barcodes[i].BarcodeInfoClass == Vintasoft.Barcode.BarcodeInfoClass.OneD)
                     {
                         sb.Append(string.Format("[{0}:{1}]", i, barcodes[i].BarcodeType) + Environment.NewLine);
                         sb.Append(string.Format("Value: {0}", barcodes[i].Value) + Environment.NewLine);
@@ -135,7 +135,7 @@ namespace WebBarcodeReaderDemo
                             case Vintasoft.Barcode.BarcodeType.MicroPDF417:
                                 Vintasoft.Barcode.BarcodeInfo.PDF417Info pdf417Info = (Vintasoft.Barcode.BarcodeInfo.PDF417Info)barcodes[i];
 
-                                for (int j = 0; j <= pdf417Info.ValueItems.Length - 1; j += 1)
+                                for (int j = 0; j < pdf417Info.ValueItems.Length; j++)
                                 {
                                     Vintasoft.Barcode.BarcodeInfo.IPDF417ValueItem pdf417ValueItem = pdf417Info.ValueItems[j];
                                     // Value items in any mode other than Text, Numeric or Byte are
@@ -152,7 +152,7 @@ namespace WebBarcodeReaderDemo
                                             // PDF417ByteValueItem. Any other type would throw
                                             // InvalidCastException.
                                             Vintasoft.Barcode.BarcodeInfo.PDF417ByteValueItem pdf417ByteValueItem = (Vintasoft.Barcode.BarcodeInfo.PDF417ByteValueItem)pdf417ValueItem;
-                                            for (int k = 0; k <= pdf417ByteValueItem.Value.Length - 1; k += 1)
+                                            for (int k = 0; k < pdf417ByteValueItem.Value.Length; k++)
                                             {
                                                 // Each byte becomes two upper-case hex digits plus a
                                                 // space, so 10 gives "0x0A ".
@@ -165,7 +165,7 @@ namespace WebBarcodeReaderDemo
                                 }
                                 break;
                             case Vintasoft.Barcode.BarcodeType.DataMatrix:
-                                Vintasoft.Barcode.BarcodeInfo.DataMatrixInfo dataMatrixInfo = (Vintasoft.Barcode.BarcodeInfo.DataMatrixInfo)(barcodes[i]);
+                                Vintasoft.Barcode.BarcodeInfo.DataMatrixInfo dataMatrixInfo = (Vintasoft.Barcode.BarcodeInfo.DataMatrixInfo)barcodes[i];
 
                                 sb.Append("[DataMatrix " + dataMatrixInfo.Symbol + "]" + Environment.NewLine + dataMatrixInfo.Region +
                                                    Environment.NewLine);
@@ -179,7 +179,7 @@ namespace WebBarcodeReaderDemo
                                 // checked for null or empty above.
                                 if (dataMatrixInfo.ValueItems != null)
                                 {
-                                    for (int j = 0; j <= dataMatrixInfo.ValueItems.Length - 1; j += 1)
+                                    for (int j = 0; j < dataMatrixInfo.ValueItems.Length; j++)
                                     {
                                         sb.Append(string.Format("[{0}] {1}" + Environment.NewLine,
                                             dataMatrixInfo.ValueItems[j].DecodingMode, dataMatrixInfo.ValueItems[j]));
