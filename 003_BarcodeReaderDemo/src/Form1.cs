@@ -2022,17 +2022,17 @@ namespace BarcodeReaderDemo
 				{
 					case BarcodeType.PDF417:
 					case BarcodeType.MicroPDF417:
-						BarcodeInfo.PDF417Info bn = (BarcodeInfo.PDF417Info)info;
+						BarcodeInfo.PDF417Info pdf417Info = (BarcodeInfo.PDF417Info)info;
 						System.Text.StringBuilder sbs = new System.Text.StringBuilder(
 							n + ". [PDF417]" + Environment.NewLine +
-							"  " + bn.Region + Environment.NewLine);
-						if (bn.Value != null)
+							"  " + pdf417Info.Region + Environment.NewLine);
+						if (pdf417Info.Value != null)
 							sbs.Append(
-								string.Format("{0}  VALUE: {0}    {1}{0}", Environment.NewLine, bn.Value.Replace((char)0, '_')));
+								string.Format("{0}  VALUE: {0}    {1}{0}", Environment.NewLine, pdf417Info.Value.Replace((char)0, '_')));
 						sbs.Append("  Value items: " + Environment.NewLine);
-						for (int i = 0; i < bn.ValueItems.Length; i++)
+						for (int i = 0; i < pdf417Info.ValueItems.Length; i++)
 						{
-							BarcodeInfo.IPDF417ValueItem valueItem = bn.ValueItems[i];
+							BarcodeInfo.IPDF417ValueItem valueItem = pdf417Info.ValueItems[i];
 							switch (valueItem.DecodingMode)
 							{
 								case BarcodeInfo.PDF417DecodingMode.Binary:
@@ -2042,9 +2042,9 @@ namespace BarcodeReaderDemo
 									break;
 								case BarcodeInfo.PDF417DecodingMode.Bytes:
 									string dump = "";
-									BarcodeInfo.PDF417ByteValueItem dd = (BarcodeInfo.PDF417ByteValueItem)valueItem;
-									for (int j = 0; j < dd.Value.Length; j++)
-										dump += string.Format("    0x{0} ", dd.Value[j].ToString("X2"));
+									BarcodeInfo.PDF417ByteValueItem byteValueItem = (BarcodeInfo.PDF417ByteValueItem)valueItem;
+									for (int j = 0; j < byteValueItem.Value.Length; j++)
+										dump += string.Format("    0x{0} ", byteValueItem.Value[j].ToString("X2"));
 
 									sbs.Append(
 										string.Format("    [{0}:{1}] {2} [{3}]", i, valueItem.DecodingMode, valueItem, dump));
@@ -2055,37 +2055,37 @@ namespace BarcodeReaderDemo
 
 						sbs.Append(Environment.NewLine);
 
-						sbs.Append("  Row codewords count: " + bn.RowCodewordsCount + Environment.NewLine);
-						sbs.Append("  Lines count: " + bn.RowsCount + Environment.NewLine);
-						sbs.Append("  Confidence: " + bn.Confidence + Environment.NewLine);
-						sbs.Append("  Error correction level: " + bn.ErrorCorrectionLevel + Environment.NewLine);
-						sbs.Append("  Error corrected: " + bn.CorrectedErrors + Environment.NewLine);
-						sbs.Append("  Error not corrected: " + bn.NotCorrectedErrors + Environment.NewLine);
-						sbs.Append("  Direction: " + bn.Direction + Environment.NewLine);
+						sbs.Append("  Row codewords count: " + pdf417Info.RowCodewordsCount + Environment.NewLine);
+						sbs.Append("  Lines count: " + pdf417Info.RowsCount + Environment.NewLine);
+						sbs.Append("  Confidence: " + pdf417Info.Confidence + Environment.NewLine);
+						sbs.Append("  Error correction level: " + pdf417Info.ErrorCorrectionLevel + Environment.NewLine);
+						sbs.Append("  Error corrected: " + pdf417Info.CorrectedErrors + Environment.NewLine);
+						sbs.Append("  Error not corrected: " + pdf417Info.NotCorrectedErrors + Environment.NewLine);
+						sbs.Append("  Direction: " + pdf417Info.Direction + Environment.NewLine);
 						ostr += sbs.ToString();
 						break;
 					case BarcodeType.DataMatrix:
-						BarcodeInfo.DataMatrixInfo dmi = (BarcodeInfo.DataMatrixInfo)info;
+						BarcodeInfo.DataMatrixInfo dataMatrixInfo = (BarcodeInfo.DataMatrixInfo)info;
 						System.Text.StringBuilder sb = new System.Text.StringBuilder(
-							n + ". [DataMatrix " + dmi.Symbol.ToString() + "]" + Environment.NewLine +
-							"  " + dmi.Region + Environment.NewLine);
-						if (dmi.Value != null)
+							n + ". [DataMatrix " + dataMatrixInfo.Symbol.ToString() + "]" + Environment.NewLine +
+							"  " + dataMatrixInfo.Region + Environment.NewLine);
+						if (dataMatrixInfo.Value != null)
 							sb.Append(
-								string.Format("{0}  VALUE: {0}    {1}{0}", Environment.NewLine, dmi.Value.Replace((char)0, '_')));
+								string.Format("{0}  VALUE: {0}    {1}{0}", Environment.NewLine, dataMatrixInfo.Value.Replace((char)0, '_')));
 						sb.Append("  Value items: " + Environment.NewLine);
 						// ValueItems may be null, and then only the "Value items:" header is
 						// written.
-						if (dmi.ValueItems != null)
-							for (int i = 0; i < dmi.ValueItems.Length; i++)
+						if (dataMatrixInfo.ValueItems != null)
+							for (int i = 0; i < dataMatrixInfo.ValueItems.Length; i++)
 							{
 								sb.Append(
-									string.Format("    [{0}] {1}" + Environment.NewLine, dmi.ValueItems[i].DecodingMode, dmi.ValueItems[i]));
+									string.Format("    [{0}] {1}" + Environment.NewLine, dataMatrixInfo.ValueItems[i].DecodingMode, dataMatrixInfo.ValueItems[i]));
 							}
 
 						sb.Append(Environment.NewLine);
-						sb.Append("  Confidence: " + dmi.Confidence + Environment.NewLine);
-						sb.Append("  Error corrected: " + dmi.CorrectedErrors + Environment.NewLine);
-						sb.Append("  Error not corrected: " + dmi.NotCorrectedErrors + Environment.NewLine);
+						sb.Append("  Confidence: " + dataMatrixInfo.Confidence + Environment.NewLine);
+						sb.Append("  Error corrected: " + dataMatrixInfo.CorrectedErrors + Environment.NewLine);
+						sb.Append("  Error not corrected: " + dataMatrixInfo.NotCorrectedErrors + Environment.NewLine);
 						ostr += sb.ToString();
 						break;
 					case BarcodeType.QR:
