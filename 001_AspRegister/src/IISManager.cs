@@ -57,14 +57,14 @@ namespace AspRegister
 		{
 			get
 			{
-				bool www = false;
+				bool asp = false;
 				Microsoft.Win32.RegistryKey registryKey = Registry.LocalMachine.OpenSubKey( @"Software\Microsoft\Windows\CurrentVersion\Setup\Oc Manager\Subcomponents",false );
 				if (null != registryKey)
 				{
-					www = (0 != (int)registryKey.GetValue( "iis_asp" ));
+					asp = (0 != (int)registryKey.GetValue( "iis_asp" ));
 					registryKey.Close();
 				}
-				return www;
+				return asp;
 			}
 		}
 
