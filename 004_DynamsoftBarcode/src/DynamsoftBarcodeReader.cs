@@ -338,8 +338,7 @@ namespace Dynamsoft.Barcode
                 {
                     // If allocation returned null, the reader pointer becomes null without
                     // throwing. Later native calls then receive a null reader.
-                    CBarcodeReader* ptr = (null != allocated) ? Module1.CBarcodeReader__ctor(allocated) : null;
-                    m_barcodeReader = ptr;
+                    m_barcodeReader = (null != allocated) ? Module1.CBarcodeReader__ctor(allocated) : null;
                     succeededInConstructing = true;
                 }
                 finally
@@ -400,10 +399,9 @@ namespace Dynamsoft.Barcode
                 // release, so a second call cannot release it twice.
                 if (null != (ptr = m_barcodeReader))
                 {
-                    CBarcodeReader* reader = ptr;
                     // The reader is destroyed before its storage is freed, which reverses the
                     // construct-then-allocate order used in Init.
-                    Module1.CBarcodeReader_dtor(reader);
+                    Module1.CBarcodeReader_dtor(ptr);
                     Module1.delete(ptr);
                     m_barcodeReader = null;
                     // The disposed flag is set only when there was a reader to release. With a
@@ -421,8 +419,7 @@ namespace Dynamsoft.Barcode
             // non-null. Clearing it in DisposeEx therefore prevents a second release here.
             if (null != (ptr = m_barcodeReader))
             {
-                CBarcodeReader* reader = ptr;
-                Module1.CBarcodeReader_dtor(reader);
+                Module1.CBarcodeReader_dtor(ptr);
                 Module1.delete(ptr);
                 m_barcodeReader = null;
                 m_isDisposed = true;
