@@ -13,16 +13,14 @@ namespace Dynamsoft.Barcode
     {
       m_isDisposed = false;
       m_isThrowException = true;
-      Dynamsoft.BarcodeNative.CBarcodeReader* aryReader = null;
       int ret = (int)ErrorCode.DBR_SUCCESS;
       try
       {
           // Allocates raw native storage of 4 bytes for the reader before running its constructor
           // in place.
           Dynamsoft.BarcodeNative.CBarcodeReader* barcodeReader = (Dynamsoft.BarcodeNative.CBarcodeReader*)Module1.@new(4u);
-        try { aryReader = barcodeReader != null ? Module1.CBarcodeReader__ctor(barcodeReader) : null; }
+        try { m_barcodeReader = barcodeReader != null ? Module1.CBarcodeReader__ctor(barcodeReader) : null; }
         catch { Module1.delete(barcodeReader); throw; }
-        m_barcodeReader = aryReader;
 
         m_readerOptions = new ReaderOptions();
         m_strLicenseKey = strLicenseKey;
@@ -73,18 +71,15 @@ namespace Dynamsoft.Barcode
       // ensure we haven't already cleaned up our resources
       if (!m_isDisposed)
       {
+        Dynamsoft.BarcodeNative.CBarcodeReader* barcodeReader = m_barcodeReader;
+        if (barcodeReader != null)
         {
-
-          Dynamsoft.BarcodeNative.CBarcodeReader* barcodeReader = m_barcodeReader;
-          if (barcodeReader != null)
-          {
-            Module1.CBarcodeReader_dtor(barcodeReader);
-            Module1.delete(barcodeReader);
-            m_barcodeReader = null;
-            // Set only when a reader was freed, so a reader whose native pointer is already null
-            // stays marked as not disposed.
-            m_isDisposed = true;
-          }
+          Module1.CBarcodeReader_dtor(barcodeReader);
+          Module1.delete(barcodeReader);
+          m_barcodeReader = null;
+          // Set only when a reader was freed, so a reader whose native pointer is already null
+          // stays marked as not disposed.
+          m_isDisposed = true;
         }
       }
     }
