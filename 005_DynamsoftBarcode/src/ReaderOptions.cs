@@ -22,11 +22,11 @@ namespace Dynamsoft.Barcode
       // ensure we haven't already cleaned up our resources
       if (!m_isDisposed)
       {
-        Dynamsoft.BarcodeNative.tagReaderOptions* barcodeReader = m_readerOptions;
-        if (barcodeReader != null)
+        Dynamsoft.BarcodeNative.tagReaderOptions* readerOptions = m_readerOptions;
+        if (readerOptions != null)
         {
           // Frees the native block and clears the pointer so a second call finds nothing to free.
-          Module1.delete(barcodeReader);
+          Module1.delete(readerOptions);
           m_readerOptions = null;
         }
 
@@ -40,10 +40,10 @@ namespace Dynamsoft.Barcode
     /// </summary>
     private void CleanupUnmanagedResources()
     {
-        Dynamsoft.BarcodeNative.tagReaderOptions* barcodeReader = m_readerOptions;
-      if (barcodeReader != null)
+        Dynamsoft.BarcodeNative.tagReaderOptions* readerOptions = m_readerOptions;
+      if (readerOptions != null)
       {
-        Module1.delete(barcodeReader);
+        Module1.delete(readerOptions);
         m_readerOptions = null;
       }
     }
