@@ -87,7 +87,7 @@ namespace Dynamsoft.Barcode
         m_hashError.Add(ErrorCode.DBR_1D_LICENSE_INVALID, "You do not have a valid 1D Barcode license.");
       }      
     }
-    unsafe public ErrorCode Code
+    public ErrorCode Code
     {
       get
       {

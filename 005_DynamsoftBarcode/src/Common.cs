@@ -58,7 +58,7 @@ namespace Dynamsoft.Barcode
                 {
                     aryBytes = new byte[length];
                     IntPtr ptr = (IntPtr)pchar;
-                    System.Runtime.InteropServices.Marshal.Copy(ptr, aryBytes, 0, (int)length);
+                    System.Runtime.InteropServices.Marshal.Copy(ptr, aryBytes, 0, length);
                 }
             }
             catch (Exception ex)
